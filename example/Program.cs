@@ -168,9 +168,20 @@ public static class Program
         return o;
     }
 
-    static void Hide(GameObject o, Behaviour script)
+    // A placed button whose script (settings, voice, erase or cancel) takes texUp, texDown and its own GUITexture.
+    static T Button<T>(string name, string texture, int x, int y, int width, int height) where T : MonoBehaviour, new()
     {
-        o.guiTexture.enabled = false;
+        var o = Place(name, x, y, width, height);
+        dynamic button = o.AddComponent<T>();
+        button.texUp = Tex(texture + "Up");
+        button.texDown = Tex(texture + "Down");
+        button.textureGUI = o.guiTexture;
+        return button;
+    }
+
+    static void Hide(Behaviour script)
+    {
+        script.guiTexture.enabled = false;
         script.enabled = false;
     }
 
@@ -234,15 +245,12 @@ public static class Program
         easy.easyButtonDefaultFemale = Clip("thatWasEasyFemale");
     }
 
-    static void VoiceButton(string name, string voice, int y)
+    static void VoiceButtons()
     {
-        var o = Place(name, 100, y, 600, 200);
-        var button = o.AddComponent<voiceButtonScript>();
-        button.texUp = Tex(voice + "Up");
-        button.texDown = Tex(voice + "Down");
-        button.textureGUI = o.guiTexture;
-        button.buttonActive = voice == "male";
-        Hide(o, button);
+        var male = Button<voiceButtonScript>("MVoiceButton", "male", 100, 960, 600, 200);
+        male.buttonActive = true;
+        Hide(male);
+        Hide(Button<voiceButtonScript>("FVoiceButton", "female", 100, 720, 600, 200));
     }
 
     // Level 1 of Easy Button.
@@ -280,26 +288,11 @@ public static class Program
         {
             Place(i + "index", 200 * i - 175, 240, 150, 40, "indexMark", true).guiTexture.enabled = false;
         }
-        var settings = Place("SettingsButton", 425, 40, 350, 150);
-        var settingsButton = settings.AddComponent<settingsButtonScript>();
-        settingsButton.texUp = Tex("settingsUp");
-        settingsButton.texDown = Tex("settingsDown");
-        settingsButton.textureGUI = settings.guiTexture;
-        VoiceButton("MVoiceButton", "male", 960);
-        VoiceButton("FVoiceButton", "female", 720);
+        Button<settingsButtonScript>("SettingsButton", "settings", 425, 40, 350, 150);
+        VoiceButtons();
         Place("menuBlurTexture", 0, 0, 800, 1280, "menuBlur").guiTexture.enabled = false;
-        var erase = Place("EraseButton", 100, 960, 600, 200);
-        var eraseButton = erase.AddComponent<eraseButtonScript>();
-        eraseButton.texUp = Tex("eraseUp");
-        eraseButton.texDown = Tex("eraseDown");
-        eraseButton.textureGUI = erase.guiTexture;
-        Hide(erase, eraseButton);
-        var cancel = Place("CancelButton", 100, 720, 600, 200);
-        var cancelButton = cancel.AddComponent<cancelButtonScript>();
-        cancelButton.texUp = Tex("cancelUp");
-        cancelButton.texDown = Tex("cancelDown");
-        cancelButton.textureGUI = cancel.guiTexture;
-        Hide(cancel, cancelButton);
+        Hide(Button<eraseButtonScript>("EraseButton", "erase", 100, 960, 600, 200));
+        Hide(Button<cancelButtonScript>("CancelButton", "cancel", 100, 720, 600, 200));
     }
 
     // Level 1 of the demo build.
@@ -307,8 +300,7 @@ public static class Program
     {
         AndroidMenu();
         EasyButton<easyDemo>();
-        VoiceButton("MVoiceButton", "male", 960);
-        VoiceButton("FVoiceButton", "female", 720);
+        VoiceButtons();
         Text("DemoText", 0.125f, 0.25f).AddComponent<demoText>();
         var buy = Place("BuyFullButton", 100, 40, 600, 150);
         var buyButton = buy.AddComponent<buyFull>();

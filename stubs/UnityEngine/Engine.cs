@@ -10,7 +10,7 @@ namespace UnityEngine
     // The host's part: runs one frame of the loaded level (1/30 s) and unloads it.
     public static class Engine
     {
-        public static int frameCount;
+        static int frameCount;
 
         static readonly List<(IEnumerator routine, double at)> waiting = new List<(IEnumerator, double)>();
 
