@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             GameObject.objects.Clear();
             waiting.Clear();
+            GUI.drawn.Clear();
         }
 
         // Runs a coroutine to its next WaitForSeconds.
