@@ -39,12 +39,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component
         {
-            return (T)GetComponent(typeof(T));
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
+            return (T)components.Find(c => c is T);
         }
 
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
@@ -64,11 +59,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
         }
     }
 

@@ -42,42 +42,42 @@ public class numberButtonScript : MonoBehaviour
     {
         if (buttonActive)
         {
-            (GetComponent(typeof(recordingScript)) as recordingScript).enabled = true;
+            GetComponent<recordingScript>().enabled = true;
             guiTexture.texture = texDown;
-            if (indexButton == 1 && (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 1 && GameObject.Find("1Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("1index").guiTexture .enabled= true;
             }
-            if (indexButton == 2 && (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 2 && GameObject.Find("2Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("2index").guiTexture .enabled= true;
             }
-            if (indexButton == 3 && (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 3 && GameObject.Find("3Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("3index").guiTexture .enabled= true;
             }
-            if (indexButton == 4 && (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 4 && GameObject.Find("4Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("4index").guiTexture .enabled= true;
             }
         }
         if (!buttonActive)
         {
-            (GetComponent(typeof(recordingScript)) as recordingScript).enabled = false;
+            GetComponent<recordingScript>().enabled = false;
             guiTexture.texture = texUp;
-            if (indexButton == 1 || !(GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 1 || !GameObject.Find("1Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("1index").guiTexture .enabled= false;
             }
-            if (indexButton == 2 || !(GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 2 || !GameObject.Find("2Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("2index").guiTexture .enabled= false;
             }
-            if (indexButton == 3 || !(GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 3 || !GameObject.Find("3Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("3index").guiTexture .enabled= false;
             }
-            if (indexButton == 4 || !(GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded)
+            if (indexButton == 4 || !GameObject.Find("4Button").GetComponent<numberButtonScript>().recorded)
             {
                 GameObject.Find("4index").guiTexture .enabled= false;
             }
@@ -97,16 +97,16 @@ public class numberButtonScript : MonoBehaviour
             pressTime = 0;
             GameObject.Find("menuBlurTexture").guiTexture .enabled= true;
             GameObject.Find("EraseButton").guiTexture .enabled= true;
-            (GameObject.Find("EraseButton").GetComponent(typeof(eraseButtonScript)) as eraseButtonScript).enabled = true;
+            GameObject.Find("EraseButton").GetComponent<eraseButtonScript>().enabled = true;
             GameObject.Find("CancelButton").guiTexture .enabled= true;
-            (GameObject.Find("CancelButton").GetComponent(typeof(cancelButtonScript)) as cancelButtonScript).enabled = true;
-            (GameObject.Find("EasyButton").GetComponent(typeof(easyButtonScript)) as easyButtonScript).enabled = false;
-            (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-            (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-            (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-            (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-            (GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).enabled = false;
-            (GameObject.Find("SettingsButton").GetComponent(typeof(settingsButtonScript)) as settingsButtonScript).enabled = false;
+            GameObject.Find("CancelButton").GetComponent<cancelButtonScript>().enabled = true;
+            GameObject.Find("EasyButton").GetComponent<easyButtonScript>().enabled = false;
+            GameObject.Find("1Button").GetComponent<numberButtonScript>().enabled = false;
+            GameObject.Find("2Button").GetComponent<numberButtonScript>().enabled = false;
+            GameObject.Find("3Button").GetComponent<numberButtonScript>().enabled = false;
+            GameObject.Find("4Button").GetComponent<numberButtonScript>().enabled = false;
+            GameObject.Find("RecordButton").GetComponent<recordButtonScript>().enabled = false;
+            GameObject.Find("SettingsButton").GetComponent<settingsButtonScript>().enabled = false;
         }
         if (Input.touchCount > 0 && Input.touchCount < 2)
         {
@@ -115,10 +115,10 @@ public class numberButtonScript : MonoBehaviour
                 if (!buttonActive && Input.GetTouch(0).phase == TouchPhase.Began)
                 {
                     pressTime = 0;
-                    (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
-                    (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
-                    (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
-                    (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
+                    GameObject.Find("1Button").GetComponent<numberButtonScript>().buttonActive = false;
+                    GameObject.Find("2Button").GetComponent<numberButtonScript>().buttonActive = false;
+                    GameObject.Find("3Button").GetComponent<numberButtonScript>().buttonActive = false;
+                    GameObject.Find("4Button").GetComponent<numberButtonScript>().buttonActive = false;
                 }
                 if (Input.GetTouch(0).phase == TouchPhase.Stationary)
                 {
@@ -127,7 +127,7 @@ public class numberButtonScript : MonoBehaviour
                 if (!buttonActive && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
                     buttonActive = true;
-                    (GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).rec = false;
+                    GameObject.Find("RecordButton").GetComponent<recordButtonScript>().rec = false;
                     if (!recorded)
                     {
                         audio.PlayOneShot(audioEmpty);

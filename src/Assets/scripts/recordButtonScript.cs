@@ -27,10 +27,10 @@ public class recordButtonScript : MonoBehaviour
     
     public virtual void Update()
     {
-        activeOne = (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive;
-        activeTwo = (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive;
-        activeThree = (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive;
-        activeFour = (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive;
+        activeOne = GameObject.Find("1Button").GetComponent<numberButtonScript>().buttonActive;
+        activeTwo = GameObject.Find("2Button").GetComponent<numberButtonScript>().buttonActive;
+        activeThree = GameObject.Find("3Button").GetComponent<numberButtonScript>().buttonActive;
+        activeFour = GameObject.Find("4Button").GetComponent<numberButtonScript>().buttonActive;
         
         if (activeOne)
         {
@@ -85,22 +85,22 @@ public class recordButtonScript : MonoBehaviour
                         
                         if (activeOne)
                         {
-                            (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded = true;
+                            GameObject.Find("1Button").GetComponent<numberButtonScript>().recorded = true;
                         }
 
                         if (activeTwo)
                         {
-                            (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded = true;
+                            GameObject.Find("2Button").GetComponent<numberButtonScript>().recorded = true;
                         }
 
                         if (activeThree)
                         {
-                            (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded = true;
+                            GameObject.Find("3Button").GetComponent<numberButtonScript>().recorded = true;
                         }
 
                         if (activeFour)
                         {
-                            (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).recorded = true;
+                            GameObject.Find("4Button").GetComponent<numberButtonScript>().recorded = true;
                         }
                     }
                 }

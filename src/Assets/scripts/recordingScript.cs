@@ -15,11 +15,11 @@ public class recordingScript : MonoBehaviour
     {
         var audio = GetComponent<AudioSource>();
 
-        if ((GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).rec)
+        if (GameObject.Find("RecordButton").GetComponent<recordButtonScript>().rec)
         {
             index = 1;
         }
-        if (!(GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).rec)
+        if (!GameObject.Find("RecordButton").GetComponent<recordButtonScript>().rec)
         {
             index = 2;
         }
@@ -29,17 +29,17 @@ public class recordingScript : MonoBehaviour
             {
                 GameObject.Find("menuBlurTexture").guiTexture .enabled= false;
                 GameObject.Find("EraseButton").guiTexture .enabled= false;
-                (GameObject.Find("EraseButton").GetComponent(typeof(eraseButtonScript)) as eraseButtonScript).enabled = false;
+                GameObject.Find("EraseButton").GetComponent<eraseButtonScript>().enabled = false;
                 GameObject.Find("CancelButton").guiTexture .enabled= false;
-                (GameObject.Find("CancelButton").GetComponent(typeof(cancelButtonScript)) as cancelButtonScript).enabled = false;
-                (GameObject.Find("EasyButton").GetComponent(typeof(easyButtonScript)) as easyButtonScript).enabled = false;
-                (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                (GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).enabled = true;
-                (GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).rec = true;
-                (GameObject.Find("SettingsButton").GetComponent(typeof(settingsButtonScript)) as settingsButtonScript).enabled = false;
+                GameObject.Find("CancelButton").GetComponent<cancelButtonScript>().enabled = false;
+                GameObject.Find("EasyButton").GetComponent<easyButtonScript>().enabled = false;
+                GameObject.Find("1Button").GetComponent<numberButtonScript>().enabled = false;
+                GameObject.Find("2Button").GetComponent<numberButtonScript>().enabled = false;
+                GameObject.Find("3Button").GetComponent<numberButtonScript>().enabled = false;
+                GameObject.Find("4Button").GetComponent<numberButtonScript>().enabled = false;
+                GameObject.Find("RecordButton").GetComponent<recordButtonScript>().enabled = true;
+                GameObject.Find("RecordButton").GetComponent<recordButtonScript>().rec = true;
+                GameObject.Find("SettingsButton").GetComponent<settingsButtonScript>().enabled = false;
                 audio.clip = Microphone.Start("Built-in Microphone", true, 30, 44100);
             }
         }
@@ -47,12 +47,12 @@ public class recordingScript : MonoBehaviour
         {
             if (textureGUI.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Ended)
             {
-                (GameObject.Find("EasyButton").GetComponent(typeof(easyButtonScript)) as easyButtonScript).enabled = true;
-                (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                (GameObject.Find("SettingsButton").GetComponent(typeof(settingsButtonScript)) as settingsButtonScript).enabled = true;
+                GameObject.Find("EasyButton").GetComponent<easyButtonScript>().enabled = true;
+                GameObject.Find("1Button").GetComponent<numberButtonScript>().enabled = true;
+                GameObject.Find("2Button").GetComponent<numberButtonScript>().enabled = true;
+                GameObject.Find("3Button").GetComponent<numberButtonScript>().enabled = true;
+                GameObject.Find("4Button").GetComponent<numberButtonScript>().enabled = true;
+                GameObject.Find("SettingsButton").GetComponent<settingsButtonScript>().enabled = true;
                 Microphone.End("Built-in Microphone");
             }
         }

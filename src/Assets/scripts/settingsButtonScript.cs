@@ -31,16 +31,16 @@ public class settingsButtonScript : MonoBehaviour
                 {
                     GameObject.Find("menuBlurTexture").guiTexture .enabled= true;
                     GameObject.Find("MVoiceButton").guiTexture .enabled= true;
-                    (GameObject.Find("MVoiceButton").GetComponent(typeof(voiceButtonScript)) as voiceButtonScript).enabled = true;
+                    GameObject.Find("MVoiceButton").GetComponent<voiceButtonScript>().enabled = true;
                     GameObject.Find("FVoiceButton").guiTexture .enabled= true;
-                    (GameObject.Find("FVoiceButton").GetComponent(typeof(voiceButtonScript)) as voiceButtonScript).enabled = true;
-                    (GameObject.Find("EasyButton").GetComponent(typeof(easyButtonScript)) as easyButtonScript).enabled = false;
-                    (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                    (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                    (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                    (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = false;
-                    (GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).enabled = false;
-                    (GameObject.Find("SettingsButton").GetComponent(typeof(settingsButtonScript)) as settingsButtonScript).enabled = false;
+                    GameObject.Find("FVoiceButton").GetComponent<voiceButtonScript>().enabled = true;
+                    GameObject.Find("EasyButton").GetComponent<easyButtonScript>().enabled = false;
+                    GameObject.Find("1Button").GetComponent<numberButtonScript>().enabled = false;
+                    GameObject.Find("2Button").GetComponent<numberButtonScript>().enabled = false;
+                    GameObject.Find("3Button").GetComponent<numberButtonScript>().enabled = false;
+                    GameObject.Find("4Button").GetComponent<numberButtonScript>().enabled = false;
+                    GameObject.Find("RecordButton").GetComponent<recordButtonScript>().enabled = false;
+                    GameObject.Find("SettingsButton").GetComponent<settingsButtonScript>().enabled = false;
                 }
             }
             else

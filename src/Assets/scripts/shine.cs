@@ -43,7 +43,7 @@ public class shine : MonoBehaviour
             guiTexture.color = new Color(colR, colG, colB, 0.5f);
         }
 
-        if (crown && !crownWhite && (GameObject.Find("Shadow").GetComponent(typeof(eclipse)) as eclipse).c)
+        if (crown && !crownWhite && GameObject.Find("Shadow").GetComponent<eclipse>().c)
         {
             if (!eclipseHere && colR < 1 && colG < 1 && colB < 1)
             {

@@ -38,12 +38,12 @@ public class voiceButtonScript : MonoBehaviour
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(0).phase == TouchPhase.Stationary)
                 {
-                    (GameObject.Find("MVoiceButton").GetComponent(typeof(voiceButtonScript)) as voiceButtonScript).buttonActive = false;
-                    (GameObject.Find("FVoiceButton").GetComponent(typeof(voiceButtonScript)) as voiceButtonScript).buttonActive = false;
-                    (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
-                    (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
-                    (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
-                    (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).buttonActive = false;
+                    GameObject.Find("MVoiceButton").GetComponent<voiceButtonScript>().buttonActive = false;
+                    GameObject.Find("FVoiceButton").GetComponent<voiceButtonScript>().buttonActive = false;
+                    GameObject.Find("1Button").GetComponent<numberButtonScript>().buttonActive = false;
+                    GameObject.Find("2Button").GetComponent<numberButtonScript>().buttonActive = false;
+                    GameObject.Find("3Button").GetComponent<numberButtonScript>().buttonActive = false;
+                    GameObject.Find("4Button").GetComponent<numberButtonScript>().buttonActive = false;
                 }
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
@@ -54,16 +54,16 @@ public class voiceButtonScript : MonoBehaviour
                     buttonActive = true;
                     GameObject.Find("menuBlurTexture").guiTexture .enabled= false;
                     GameObject.Find("MVoiceButton").guiTexture .enabled= false;
-                    (GameObject.Find("MVoiceButton").GetComponent(typeof(voiceButtonScript)) as voiceButtonScript).enabled = false;
+                    GameObject.Find("MVoiceButton").GetComponent<voiceButtonScript>().enabled = false;
                     GameObject.Find("FVoiceButton").guiTexture .enabled= false;
-                    (GameObject.Find("FVoiceButton").GetComponent(typeof(voiceButtonScript)) as voiceButtonScript).enabled = false;
-                    (GameObject.Find("EasyButton").GetComponent(typeof(easyButtonScript)) as easyButtonScript).enabled = true;
-                    (GameObject.Find("1Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                    (GameObject.Find("2Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                    (GameObject.Find("3Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                    (GameObject.Find("4Button").GetComponent(typeof(numberButtonScript)) as numberButtonScript).enabled = true;
-                    (GameObject.Find("RecordButton").GetComponent(typeof(recordButtonScript)) as recordButtonScript).enabled = true;
-                    (GameObject.Find("SettingsButton").GetComponent(typeof(settingsButtonScript)) as settingsButtonScript).enabled = true;
+                    GameObject.Find("FVoiceButton").GetComponent<voiceButtonScript>().enabled = false;
+                    GameObject.Find("EasyButton").GetComponent<easyButtonScript>().enabled = true;
+                    GameObject.Find("1Button").GetComponent<numberButtonScript>().enabled = true;
+                    GameObject.Find("2Button").GetComponent<numberButtonScript>().enabled = true;
+                    GameObject.Find("3Button").GetComponent<numberButtonScript>().enabled = true;
+                    GameObject.Find("4Button").GetComponent<numberButtonScript>().enabled = true;
+                    GameObject.Find("RecordButton").GetComponent<recordButtonScript>().enabled = true;
+                    GameObject.Find("SettingsButton").GetComponent<settingsButtonScript>().enabled = true;
                 }
             }
         }
