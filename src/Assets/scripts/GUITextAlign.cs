@@ -20,9 +20,8 @@ public class GUITextAlign : MonoBehaviour
 		guiText.pixelOffset = new Vector2(pxX,pxY);
 		guiText.fontSize = (int)(fontquo * Screen.height);
 		
-		var position2 = transform.position;
-		var depth2 = depth;
-		position2.z = depth2;
-		transform.position = position2;
+		var position = transform.position;
+		position.z = depth;
+		transform.position = position;
 	}
 }

@@ -32,9 +32,8 @@ public class GUITextureAlign : MonoBehaviour
 	
 		guiTexture.pixelInset = new Rect(pxX,pxY,sizeX,sizeY);
 	
-		var position2 = transform.position;
-		var depth2 = depth;
-		position2.z = depth2;
-		transform.position = position2;
+		var position = transform.position;
+		position.z = depth;
+		transform.position = position;
 	}
 }

@@ -31,9 +31,8 @@ public class GUITextureAlignHeight : MonoBehaviour
 	
 		guiTexture.pixelInset = new Rect(pxX,pxY,sizeX,sizeY);
 		
-		var position2 = transform.position;
-		var depth2 = depth;
-		position2.z = depth2;
-		transform.position = position2;
+		var position = transform.position;
+		position.z = depth;
+		transform.position = position;
 	}
 }

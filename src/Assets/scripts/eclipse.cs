@@ -20,10 +20,9 @@ public class eclipse : MonoBehaviour
    	{
    		c = false;
    		
-   		var position2 = transform.position;
-   		var currentPosition2 = currentPosition;
-		position2.x = currentPosition2;
-		transform.position = position2;
+   		var position = transform.position;
+		position.x = currentPosition;
+		transform.position = position;
    	}
    	
    	public void Update ()
@@ -38,10 +37,9 @@ public class eclipse : MonoBehaviour
    			currentPosition += crownSpeed;
    		}
    		
-   		var position2 = transform.position;
-   		var currentPosition2 = currentPosition;
-		position2.x = currentPosition2;
-		transform.position = position2;
+   		var position = transform.position;
+		position.x = currentPosition;
+		transform.position = position;
 		
    		if(currentPosition < crownStartPosition)
    		{

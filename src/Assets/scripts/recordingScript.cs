@@ -13,8 +13,6 @@ public class recordingScript : MonoBehaviour
     
     public virtual void Update()
     {
-        var audio = GetComponent<AudioSource>();
-
         if (GameObject.Find("RecordButton").GetComponent<recordButtonScript>().rec)
         {
             index = 1;
